@@ -1,0 +1,151 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.Data;
+using PELDERIX.Business;
+using FA.Global;
+
+namespace Sobctdhdh
+{
+    public class DirMain
+    {
+        static string strOrder;
+
+        public static string rep_id;
+        public static frmFilter fPrint;
+
+        static PELDERIX.Business.Sobctdhdh boSobctdhdh;
+        static FA.Global.ReportBrowse odirformlib;
+
+        [STAThread]
+        static void Main()
+        {
+            Public.CreateConnetion();
+            Public.CreatePublic();
+
+            System.Windows.Forms.Application.CurrentCulture = Public.ci;
+            try
+            {
+                if (Security.isLogin())
+                {
+                    Public.SysID = "Sobctdhdh";
+
+                    FA.Global.Message.InitMessage(Public.SysID);
+                    PrintReport();
+                }
+            }
+            catch (Exception eError)
+            {
+                Public.PrintError(eError);
+                // The connection is closed here only on error; on success PrintReport closes it
+                // after the dialog ends.
+                Public.CloseConnection();
+            }
+        }
+
+        public static void PrintReport()
+        {
+            fPrint = new frmFilter();
+            fPrint.Text = FA.Global.Message.Str("000");
+
+            reportlib.InitComboReport(fPrint.cboMau_Bao_Cao, Public.SysID);
+            fPrint.ShowDialog();
+            fPrint.Dispose();
+            Public.CloseConnection();
+        }
+
+        public static void ShowReport()
+        {
+            boSobctdhdh = new PELDERIX.Business.Sobctdhdh();
+            rep_id = fPrint.cboMau_Bao_Cao.select.Value;
+            strOrder = "";           
+            odirformlib = new FA.Global.ReportBrowse();
+            odirformlib.boObject = boSobctdhdh;
+            odirformlib.SqlDataSouce = "Sobctdhdh";
+            odirformlib.SysID = Public.SysID;
+            odirformlib.corder = strOrder;
+            odirformlib.rep_id = fPrint.cboMau_Bao_Cao.select.Value;
+            // The first menu item is disabled; the other nine stay enabled.
+            odirformlib.MenuItemsEnable = new System.Collections.BitArray(new bool[]{false, true, true, true, true, true, true, true, true, true});
+            odirformlib.OnReportProcEventHandler += new FA.Global.ReportBrowse.ReportProcEventHandler(ReportProc);
+            odirformlib.Show();           
+        }
+
+        public static void Print(int nType)
+        {
+            string rpt = Public.Get_String(reportlib.dtReports.Rows[fPrint.cboMau_Bao_Cao.SelectedIndex]["rep_file"]);
+            rpt = Public.Rpts_Path + rpt + ".rpt";
+            reportlib odirectoryrpt = new reportlib(fPrint, rpt, odirformlib.dv);
+            reportlib.SetReportVar("title", fPrint.txtTitle.Value);
+            reportlib.SetReportVars(Public.SysID);
+            if (nType == 0)
+            {
+                reportlib.PrintReport(1);
+            }
+            else
+            {
+                reportlib.ShowReport();
+            }
+        }
+
+        static void ReportProc(int nIndex)
+        {
+            Merge(odirformlib.grdLookUp);
+            // Merge runs on every menu action, then "chenh_lech" is moved to be the last column.
+            odirformlib.grdLookUp.Cols["chenh_lech"].Move(odirformlib.grdLookUp.Cols.Count-1);         
+            switch (nIndex)
+            {
+                // Index 0 only refreshes headers; 2 prints directly and 3 previews.
+                case 0: return;
+                case 2: 
+                    Print(0);
+                    break;
+                case 3: 
+                    Print(1); 
+                    break;
+            }
+        }
+
+        static void Merge(FA.Form.Control.FAGrid grid)
+        {            
+            // Merging applies only when the selected template has merge_yn = 1; any other value
+            // leaves the headers single-level.
+            int temp=Public.Get_Int(reportlib.dtReports.Rows[fPrint.cboMau_Bao_Cao.SelectedIndex]["merge_yn"]);
+            if (temp == 1)
+            {  
+                grid.Rows[1].AllowMerging = true;
+                grid.Styles.Fixed.TextAlign = C1.Win.C1FlexGrid.TextAlignEnum.CenterCenter;
+                foreach (DataRow tmp in odirformlib.ds.Tables["so_lan_temp"].Rows)
+                {
+                    for (int i = 0; i < grid.Cols.Count; i++)
+                    {
+                        string row = Public.Get_String(tmp["so_lan"]);
+                        string col = grid.Cols[i].Caption;
+                        // A plain substring test, so round "1" also matches captions holding "10"
+                        // or "11"; later rounds in so_lan_temp then overwrite them.
+                        if (grid.Cols[i].Caption.Contains(row) && grid.Cols[i].Caption.Contains("___"))
+                        {
+                            grid[1,i] = "Lần " + row;
+                            string num = grid[0, i].ToString();
+                            // Caption "___" format: keep only the text after the last "___" as the
+                            // top header, e.g. "Lan___1___Qty" becomes "Qty"; the round goes in
+                            // row 1.
+                            num = num.Substring(num.LastIndexOf("___")+3);
+                            grid[0, i] = num;
+                        }
+                        // Non-round columns get their own caption copied into row 1 and merge
+                        // vertically, so one header cell covers both levels.
+                        if (string.IsNullOrEmpty(Public.Get_String( grid[1, i])))
+                        {
+                            grid.Cols[i].AllowMerging = true;
+                            grid[1, i] = grid[0, i];
+                        }
+                    }
+                }
+                // Swapping header rows puts the round label ("Lần n") above the field name, so
+                // merged round groups span their fields.
+                grid.Rows.Move(0, 1);
+            }
+        }
+    }
+}
