@@ -105,18 +105,19 @@ namespace Sobctdhdh.Tests
                   f => Browse(f, grid =>
                   {
                       Assert.Equal(FA.Global.Options.Str("m_process"), DirMain.fPrint.pnContent.Text);
-                      Assert.Equal(2 + 3, grid.Rows.Count);
+                      Assert.Equal(2 + 4, grid.Rows.Count);
                       Assert.Equal("chenh_lech", grid.Cols[grid.Cols.Count - 1].Name);
                       int round2 = grid.Cols.IndexOf(grid.Cols["so_lan___2___so_luong"]), so_po = grid.Cols.IndexOf(grid.Cols["so_po"]);
-                      Assert.Equal(new object[] { "Lần 2", "so_luong", 5m, DBNull.Value, 6m }, Enumerable.Range(0, 5).Select(r => grid[r, round2]));
-                      Assert.Equal(new object[] { "so_po", "so_po", "TPO1", "TPO1", "TPO2" }, Enumerable.Range(0, 5).Select(r => grid[r, so_po]));
+                      Assert.Equal(new object[] { "Lần 2", "so_luong", 5m, DBNull.Value, 6m, DBNull.Value }, Enumerable.Range(0, 6).Select(r => grid[r, round2]));
+                      Assert.Equal(new object[] { "so_po", "so_po", "TPO1", "TPO1", "TPO2", "TPO4" }, Enumerable.Range(0, 6).Select(r => grid[r, so_po]));
                       Assert.Equal(10, grid[2, grid.Cols.Count - 1]);
+                      Assert.Equal("Lần 10", grid[0, grid.Cols.IndexOf(grid.Cols["so_lan___10___status"])]);
                   }, 1),
                   f => Browse(f, grid => Assert.Equal("Lần 2", grid[0, grid.Cols.IndexOf(grid.Cols["so_lan___2___so_luong"])]), -1),
                   f => RunReport(f, 1),
                   f => Browse(f, grid =>
                   {
-                      Assert.Equal(1 + 3, grid.Rows.Count);
+                      Assert.Equal(1 + 4, grid.Rows.Count);
                       Assert.Equal("so_lan___2___so_luong", grid.Cols["so_lan___2___so_luong"].Caption);
                   }, -1),
                   f => f is frmFilter && Click(f, "btnCancel"));
@@ -159,15 +160,15 @@ namespace Sobctdhdh.Tests
         {
             DirMain.fPrint = new frmFilter();
             SetJanuary(DirMain.fPrint);
-            Assert.Equal("TPO1/TVT1 TPO1/TVT2 TPO2/TVT1 | 1 2 3", Lines());
+            Assert.Equal("TPO1/TVT1 TPO1/TVT2 TPO2/TVT1 TPO4/TVT2 | 1 2 3 10", Lines());
             Assert.Equal("TPO2/TVT1 | 1 2", Lines(DirMain.fPrint.txtSo_po, "TPO2"));
             Assert.Equal(" | ", Lines(DirMain.fPrint.txtSo_po, "TPO2'"));
-            Assert.Equal("TPO2/TVT1 | 1 2", Lines(DirMain.fPrint.txtMa_kh, "TKH2"));
+            Assert.Equal("TPO2/TVT1 TPO4/TVT2 | 1 2 10", Lines(DirMain.fPrint.txtMa_kh, "TKH2"));
             Assert.Equal("TPO1/TVT1 TPO1/TVT2 | 1 2 3", Lines(DirMain.fPrint.txtNh_kh1, "TN1"));
             Assert.Equal("TPO2/TVT1 | 1 2", Lines(DirMain.fPrint.txtMa_dvcs, "TDV"));
             Assert.Equal("TPO2/TVT1 | 1 2", Lines(DirMain.fPrint.txtOrig_date1, new DateTime(2026, 1, 6)));
-            Assert.Equal("TPO1/TVT2 TPO2/TVT1 | 1 2", Lines(DirMain.fPrint.txtPlan_date1, new DateTime(2026, 1, 11)));
-            Assert.Equal("TPO1/TVT1 TPO1/TVT2 TPO2/TVT1 TPO3/TVT1 | 1 2 3", Lines(DirMain.fPrint.txtPlan_date2, new DateTime(2026, 3, 1)));
+            Assert.Equal("TPO1/TVT2 TPO2/TVT1 TPO4/TVT2 | 1 2 10", Lines(DirMain.fPrint.txtPlan_date1, new DateTime(2026, 1, 11)));
+            Assert.Equal("TPO1/TVT1 TPO1/TVT2 TPO2/TVT1 TPO4/TVT2 TPO3/TVT1 | 1 2 3 10", Lines(DirMain.fPrint.txtPlan_date2, new DateTime(2026, 3, 1)));
         }
 
         [Fact]

@@ -121,9 +121,9 @@ namespace Sobctdhdh
                     {
                         string row = Public.Get_String(tmp["so_lan"]);
                         string col = grid.Cols[i].Caption;
-                        // A plain substring test, so round "1" also matches captions holding "10"
-                        // or "11"; later rounds in so_lan_temp then overwrite them.
-                        if (grid.Cols[i].Caption.Contains(row) && grid.Cols[i].Caption.Contains("___"))
+                        // The round is matched with the "___" around it, so round "1" does not match
+                        // the captions of round "10" or "11".
+                        if (grid.Cols[i].Caption.Contains("___" + row + "___"))
                         {
                             grid[1,i] = "Lần " + row;
                             string num = grid[0, i].ToString();
