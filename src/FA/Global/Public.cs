@@ -84,7 +84,13 @@ namespace FA.Global
 
         public static void InitMessage(string sysID)
         {
-            texts = Public.Texts("SELECT id, text, text2 FROM messages WHERE sysid = @p0", sysID);
+            texts = Load(sysID);
+        }
+
+        // The messages of sysID by id, in the user's language.
+        internal static Dictionary<string, string> Load(string sysID)
+        {
+            return Public.Texts("SELECT id, text, text2 FROM messages WHERE sysid = @p0", sysID);
         }
 
         public static string Str(string id)

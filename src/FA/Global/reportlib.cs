@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Data;
 using System.Linq;
@@ -45,7 +44,7 @@ namespace FA.Global
         // The messages of sysID become report variables named by their id.
         public static void SetReportVars(string sysID)
         {
-            foreach (var message in Public.Texts("SELECT id, text, text2 FROM messages WHERE sysid = @p0", sysID))
+            foreach (var message in Message.Load(sysID))
                 SetReportVar(message.Key, message.Value);
         }
 
