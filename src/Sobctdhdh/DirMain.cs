@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Windows.Forms;
 using System.Data;
 using PELDERIX.Business;
 using FA.Global;
@@ -15,7 +13,7 @@ namespace Sobctdhdh
         public static frmFilter fPrint;
 
         static PELDERIX.Business.Sobctdhdh boSobctdhdh;
-        static FA.Global.ReportBrowse odirformlib;
+        static FA.Global.ReportBrowse oReportBrowse;
 
         [STAThread]
         static void Main()
@@ -59,23 +57,23 @@ namespace Sobctdhdh
             boSobctdhdh = new PELDERIX.Business.Sobctdhdh();
             rep_id = fPrint.cboMau_Bao_Cao.select.Value;
             strOrder = "";           
-            odirformlib = new FA.Global.ReportBrowse();
-            odirformlib.boObject = boSobctdhdh;
-            odirformlib.SqlDataSouce = "Sobctdhdh";
-            odirformlib.SysID = Public.SysID;
-            odirformlib.corder = strOrder;
-            odirformlib.rep_id = fPrint.cboMau_Bao_Cao.select.Value;
+            oReportBrowse = new FA.Global.ReportBrowse();
+            oReportBrowse.boObject = boSobctdhdh;
+            oReportBrowse.SqlDataSouce = "Sobctdhdh";
+            oReportBrowse.SysID = Public.SysID;
+            oReportBrowse.corder = strOrder;
+            oReportBrowse.rep_id = fPrint.cboMau_Bao_Cao.select.Value;
             // The first menu item is disabled; the other nine stay enabled.
-            odirformlib.MenuItemsEnable = new System.Collections.BitArray(new bool[]{false, true, true, true, true, true, true, true, true, true});
-            odirformlib.OnReportProcEventHandler += new FA.Global.ReportBrowse.ReportProcEventHandler(ReportProc);
-            odirformlib.Show();           
+            oReportBrowse.MenuItemsEnable = new System.Collections.BitArray(new bool[]{false, true, true, true, true, true, true, true, true, true});
+            oReportBrowse.OnReportProcEventHandler += new FA.Global.ReportBrowse.ReportProcEventHandler(ReportProc);
+            oReportBrowse.Show();           
         }
 
         public static void Print(int nType)
         {
             string rpt = Public.Get_String(reportlib.dtReports.Rows[fPrint.cboMau_Bao_Cao.SelectedIndex]["rep_file"]);
             rpt = Public.Rpts_Path + rpt + ".rpt";
-            reportlib odirectoryrpt = new reportlib(fPrint, rpt, odirformlib.dv);
+            new reportlib(fPrint, rpt, oReportBrowse.dv);
             reportlib.SetReportVar("title", fPrint.txtTitle.Value);
             reportlib.SetReportVars(Public.SysID);
             if (nType == 0)
@@ -90,9 +88,9 @@ namespace Sobctdhdh
 
         static void ReportProc(int nIndex)
         {
-            Merge(odirformlib.grdLookUp);
+            Merge(oReportBrowse.grdLookUp);
             // Merge runs on every menu action, then "chenh_lech" is moved to be the last column.
-            odirformlib.grdLookUp.Cols["chenh_lech"].Move(odirformlib.grdLookUp.Cols.Count-1);         
+            oReportBrowse.grdLookUp.Cols["chenh_lech"].Move(oReportBrowse.grdLookUp.Cols.Count-1);         
             switch (nIndex)
             {
                 // Index 0 only refreshes headers; 2 prints directly and 3 previews.
@@ -110,28 +108,27 @@ namespace Sobctdhdh
         {            
             // Merging applies only when the selected template has merge_yn = 1; any other value
             // leaves the headers single-level.
-            int temp=Public.Get_Int(reportlib.dtReports.Rows[fPrint.cboMau_Bao_Cao.SelectedIndex]["merge_yn"]);
-            if (temp == 1)
+            int merge_yn=Public.Get_Int(reportlib.dtReports.Rows[fPrint.cboMau_Bao_Cao.SelectedIndex]["merge_yn"]);
+            if (merge_yn == 1)
             {  
                 grid.Rows[1].AllowMerging = true;
                 grid.Styles.Fixed.TextAlign = C1.Win.C1FlexGrid.TextAlignEnum.CenterCenter;
-                foreach (DataRow tmp in odirformlib.ds.Tables["so_lan_temp"].Rows)
+                foreach (DataRow roundRow in oReportBrowse.ds.Tables["so_lan_temp"].Rows)
                 {
                     for (int i = 0; i < grid.Cols.Count; i++)
                     {
-                        string row = Public.Get_String(tmp["so_lan"]);
-                        string col = grid.Cols[i].Caption;
+                        string round = Public.Get_String(roundRow["so_lan"]);
                         // The round is matched with the "___" around it, so round "1" does not match
                         // the captions of round "10" or "11".
-                        if (grid.Cols[i].Caption.Contains("___" + row + "___"))
+                        if (grid.Cols[i].Caption.Contains("___" + round + "___"))
                         {
-                            grid[1,i] = "Lần " + row;
-                            string num = grid[0, i].ToString();
+                            grid[1,i] = "Lần " + round;
+                            string caption = grid[0, i].ToString();
                             // Caption "___" format: keep only the text after the last "___" as the
                             // top header, e.g. "Lan___1___Qty" becomes "Qty"; the round goes in
                             // row 1.
-                            num = num.Substring(num.LastIndexOf("___")+3);
-                            grid[0, i] = num;
+                            caption = caption.Substring(caption.LastIndexOf("___")+3);
+                            grid[0, i] = caption;
                         }
                         // Non-round columns get their own caption copied into row 1 and merge
                         // vertically, so one header cell covers both levels.
