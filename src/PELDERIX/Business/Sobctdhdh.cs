@@ -1,10 +1,6 @@
 using System;
 using System.Data;
-using System.Windows.Forms;
-using C1.Win.C1List;
-using C1.Win.C1FlexGrid;
 using PELDERIX.Global;
-using C1.Win.C1Input;
 using DirMain = global::Sobctdhdh.DirMain;
 namespace PELDERIX.Business
 {
@@ -31,10 +27,10 @@ namespace PELDERIX.Business
                                                        Public.Convert_to_en_US(DirMain.fPrint.txtOrig_date2.Value),
                                                        Public.Convert_to_en_US(DirMain.fPrint.txtPlan_date1.Value),
                                                        Public.Convert_to_en_US(DirMain.fPrint.txtPlan_date2.Value),
-                                                       Convert.ToString(Public.Get_String(DirMain.fPrint.txtSo_po.Value)).Replace("'", "''"),
-                                                       Convert.ToString(Public.Get_String(DirMain.fPrint.txtMa_kh.Value)).Replace("'", "''"),
-                                                       Convert.ToString(Public.Get_String(DirMain.fPrint.txtNh_kh1.Value)).Replace("'", "''"),
-                                                       Convert.ToString(Public.Get_String(DirMain.fPrint.txtMa_dvcs.Value)).Replace("'", "''")
+                                                       Public.Get_String(DirMain.fPrint.txtSo_po.Value).Replace("'", "''"),
+                                                       Public.Get_String(DirMain.fPrint.txtMa_kh.Value).Replace("'", "''"),
+                                                       Public.Get_String(DirMain.fPrint.txtNh_kh1.Value).Replace("'", "''"),
+                                                       Public.Get_String(DirMain.fPrint.txtMa_dvcs.Value).Replace("'", "''")
                                                    });
 
                 // Each delivery round (so_lan) becomes its own set of status and so_luong columns,
@@ -55,9 +51,6 @@ namespace PELDERIX.Business
                 Exception = ex;
                 AffectedRecords = 0;
                 return myData;
-            }
-            finally
-            {
             }
 
         }
