@@ -64,7 +64,7 @@ namespace Sobctdhdh.Tests
                 Assert.Equal(DateTime.Today, ((DateTime)DirMain.fPrint.txtPlan_date2.Value).Date);
                 Assert.Equal("CTY", DirMain.fPrint.txtMa_dvcs.Value);
                 Assert.Equal("admin", f.Controls.OfType<StatusBar>().Single().Panels[0].Text);
-                Assert.Equal(FA.Global.Message.Str("008"), DirMain.fPrint.lbl4.Text);
+                Assert.Equal(FA.Global.Message.Str("008"), DirMain.fPrint.lblMa_kh.Text);
                 Assert.Equal(FA.Global.Message.Str("100"), DirMain.fPrint.tabPage1.Text);
                 return Click(f, "btnCancel");
             });

@@ -20,19 +20,19 @@ namespace Sobctdhdh
 		public FACombo cboMau_Bao_Cao;
 		public FATextBox txtTitle;
         public StatusBarPanel pnContent;
-        public FALabel lbl1;
+        public FALabel lblOrig_date;
         public FADateTime txtOrig_date1;
-        public FALabel lbl2;
+        public FALabel lblPlan_date;
         public FADateTime txtPlan_date1;
-        public FALabel lbl3;
+        public FALabel lblSo_po;
         public FATextBox txtSo_po;
-        public FALabel lbl4;
+        public FALabel lblMa_kh;
         public FATextBox txtMa_kh;
         public FAButton btnMa_kh;
-        public FALabel lbl5;
+        public FALabel lblNh_kh1;
         public FATextBox txtNh_kh1;
         public FAButton btnNh_kh1;
-        public FALabel lbl6;
+        public FALabel lblMa_dvcs;
         public FATextBox txtMa_dvcs;
         public FAButton btnMa_dvcs;
         public FADateTime txtOrig_date2;
@@ -88,19 +88,19 @@ namespace Sobctdhdh
             this.txtTitle = new FA.Form.Control.FATextBox();
             this.lblMau_bc = new FA.Form.Control.FALabel();
             this.lblTitle = new FA.Form.Control.FALabel();
-            this.lbl1 = new FA.Form.Control.FALabel();
+            this.lblOrig_date = new FA.Form.Control.FALabel();
             this.txtOrig_date1 = new FA.Form.Control.FADateTime();
-            this.lbl2 = new FA.Form.Control.FALabel();
+            this.lblPlan_date = new FA.Form.Control.FALabel();
             this.txtPlan_date1 = new FA.Form.Control.FADateTime();
-            this.lbl3 = new FA.Form.Control.FALabel();
+            this.lblSo_po = new FA.Form.Control.FALabel();
             this.txtSo_po = new FA.Form.Control.FATextBox();
-            this.lbl4 = new FA.Form.Control.FALabel();
+            this.lblMa_kh = new FA.Form.Control.FALabel();
             this.txtMa_kh = new FA.Form.Control.FATextBox();
             this.btnMa_kh = new FA.Form.Control.FAButton();
-            this.lbl5 = new FA.Form.Control.FALabel();
+            this.lblNh_kh1 = new FA.Form.Control.FALabel();
             this.txtNh_kh1 = new FA.Form.Control.FATextBox();
             this.btnNh_kh1 = new FA.Form.Control.FAButton();
-            this.lbl6 = new FA.Form.Control.FALabel();
+            this.lblMa_dvcs = new FA.Form.Control.FALabel();
             this.txtMa_dvcs = new FA.Form.Control.FATextBox();
             this.btnMa_dvcs = new FA.Form.Control.FAButton();
             this.tabreports.SuspendLayout();
@@ -109,17 +109,17 @@ namespace Sobctdhdh
             ((System.ComponentModel.ISupportInitialize)(this.txtTitle)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblMau_bc)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblTitle)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblOrig_date)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtOrig_date1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblPlan_date)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPlan_date1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblSo_po)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSo_po)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblMa_kh)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMa_kh)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl5)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblNh_kh1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtNh_kh1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl6)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblMa_dvcs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMa_dvcs)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtOrig_date2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPlan_date2)).BeginInit();
@@ -166,19 +166,19 @@ namespace Sobctdhdh
             this.tabPage1.Controls.Add(this.txtTitle);
             this.tabPage1.Controls.Add(this.lblMau_bc);
             this.tabPage1.Controls.Add(this.lblTitle);
-            this.tabPage1.Controls.Add(this.lbl1);
+            this.tabPage1.Controls.Add(this.lblOrig_date);
             this.tabPage1.Controls.Add(this.txtOrig_date1);
-            this.tabPage1.Controls.Add(this.lbl2);
+            this.tabPage1.Controls.Add(this.lblPlan_date);
             this.tabPage1.Controls.Add(this.txtPlan_date1);
-            this.tabPage1.Controls.Add(this.lbl3);
+            this.tabPage1.Controls.Add(this.lblSo_po);
             this.tabPage1.Controls.Add(this.txtSo_po);
-            this.tabPage1.Controls.Add(this.lbl4);
+            this.tabPage1.Controls.Add(this.lblMa_kh);
             this.tabPage1.Controls.Add(this.txtMa_kh);
             this.tabPage1.Controls.Add(this.btnMa_kh);
-            this.tabPage1.Controls.Add(this.lbl5);
+            this.tabPage1.Controls.Add(this.lblNh_kh1);
             this.tabPage1.Controls.Add(this.txtNh_kh1);
             this.tabPage1.Controls.Add(this.btnNh_kh1);
-            this.tabPage1.Controls.Add(this.lbl6);
+            this.tabPage1.Controls.Add(this.lblMa_dvcs);
             this.tabPage1.Controls.Add(this.txtMa_dvcs);
             this.tabPage1.Controls.Add(this.btnMa_dvcs);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
@@ -276,15 +276,15 @@ namespace Sobctdhdh
             this.lblTitle.Tag = "#L=004#";
             this.lblTitle.Value = "Tieu de";
             // 
-            // lbl1
+            // lblOrig_date
             // 
-            this.lbl1.AutoSize = true;
-            this.lbl1.Location = new System.Drawing.Point(10, 13);
-            this.lbl1.Name = "lbl1";
-            this.lbl1.Size = new System.Drawing.Size(27, 15);
-            this.lbl1.TabIndex = 21;
-            this.lbl1.Tag = "#L=005#";
-            this.lbl1.Value = "Orig Date";
+            this.lblOrig_date.AutoSize = true;
+            this.lblOrig_date.Location = new System.Drawing.Point(10, 13);
+            this.lblOrig_date.Name = "lblOrig_date";
+            this.lblOrig_date.Size = new System.Drawing.Size(27, 15);
+            this.lblOrig_date.TabIndex = 21;
+            this.lblOrig_date.Tag = "#L=005#";
+            this.lblOrig_date.Value = "Orig Date";
             // 
             // txtOrig_date1
             // 
@@ -298,15 +298,15 @@ namespace Sobctdhdh
             this.txtOrig_date1.TabIndex = 1;
             this.txtOrig_date1.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.DropDown;
             // 
-            // lbl2
+            // lblPlan_date
             // 
-            this.lbl2.AutoSize = true;
-            this.lbl2.Location = new System.Drawing.Point(10, 38);
-            this.lbl2.Name = "lbl2";
-            this.lbl2.Size = new System.Drawing.Size(27, 15);
-            this.lbl2.TabIndex = 22;
-            this.lbl2.Tag = "#L=006#";
-            this.lbl2.Value = "Plan Date";
+            this.lblPlan_date.AutoSize = true;
+            this.lblPlan_date.Location = new System.Drawing.Point(10, 38);
+            this.lblPlan_date.Name = "lblPlan_date";
+            this.lblPlan_date.Size = new System.Drawing.Size(27, 15);
+            this.lblPlan_date.TabIndex = 22;
+            this.lblPlan_date.Tag = "#L=006#";
+            this.lblPlan_date.Value = "Plan Date";
             // 
             // txtPlan_date1
             // 
@@ -320,15 +320,15 @@ namespace Sobctdhdh
             this.txtPlan_date1.TabIndex = 1;
             this.txtPlan_date1.VisibleButtons = C1.Win.C1Input.DropDownControlButtonFlags.DropDown;
             // 
-            // lbl3
+            // lblSo_po
             // 
-            this.lbl3.AutoSize = true;
-            this.lbl3.Location = new System.Drawing.Point(10, 63);
-            this.lbl3.Name = "lbl3";
-            this.lbl3.Size = new System.Drawing.Size(27, 15);
-            this.lbl3.TabIndex = 23;
-            this.lbl3.Tag = "#L=007#";
-            this.lbl3.Value = "Số Order";
+            this.lblSo_po.AutoSize = true;
+            this.lblSo_po.Location = new System.Drawing.Point(10, 63);
+            this.lblSo_po.Name = "lblSo_po";
+            this.lblSo_po.Size = new System.Drawing.Size(27, 15);
+            this.lblSo_po.TabIndex = 23;
+            this.lblSo_po.Tag = "#L=007#";
+            this.lblSo_po.Value = "Số Order";
             // 
             // txtSo_po
             // 
@@ -346,15 +346,15 @@ namespace Sobctdhdh
             this.txtSo_po.Size = new System.Drawing.Size(241, 20);
             this.txtSo_po.TabIndex = 1;
             // 
-            // lbl4
+            // lblMa_kh
             // 
-            this.lbl4.AutoSize = true;
-            this.lbl4.Location = new System.Drawing.Point(10, 88);
-            this.lbl4.Name = "lbl4";
-            this.lbl4.Size = new System.Drawing.Size(27, 15);
-            this.lbl4.TabIndex = 24;
-            this.lbl4.Tag = "#L=008#";
-            this.lbl4.Value = "Mã khách hàng";
+            this.lblMa_kh.AutoSize = true;
+            this.lblMa_kh.Location = new System.Drawing.Point(10, 88);
+            this.lblMa_kh.Name = "lblMa_kh";
+            this.lblMa_kh.Size = new System.Drawing.Size(27, 15);
+            this.lblMa_kh.TabIndex = 24;
+            this.lblMa_kh.Tag = "#L=008#";
+            this.lblMa_kh.Value = "Mã khách hàng";
             // 
             // txtMa_kh
             // 
@@ -385,15 +385,15 @@ namespace Sobctdhdh
             this.btnMa_kh.Text = "...";
             this.btnMa_kh.Click += new System.EventHandler(this.btnMa_kh_Click);
             // 
-            // lbl5
+            // lblNh_kh1
             // 
-            this.lbl5.AutoSize = true;
-            this.lbl5.Location = new System.Drawing.Point(10, 113);
-            this.lbl5.Name = "lbl5";
-            this.lbl5.Size = new System.Drawing.Size(27, 15);
-            this.lbl5.TabIndex = 25;
-            this.lbl5.Tag = "#L=009#";
-            this.lbl5.Value = "Nhóm KH1";
+            this.lblNh_kh1.AutoSize = true;
+            this.lblNh_kh1.Location = new System.Drawing.Point(10, 113);
+            this.lblNh_kh1.Name = "lblNh_kh1";
+            this.lblNh_kh1.Size = new System.Drawing.Size(27, 15);
+            this.lblNh_kh1.TabIndex = 25;
+            this.lblNh_kh1.Tag = "#L=009#";
+            this.lblNh_kh1.Value = "Nhóm KH1";
             // 
             // txtNh_kh1
             // 
@@ -424,15 +424,15 @@ namespace Sobctdhdh
             this.btnNh_kh1.Text = "...";
             this.btnNh_kh1.Click += new System.EventHandler(this.btnNh_kh1_Click);
             // 
-            // lbl6
+            // lblMa_dvcs
             // 
-            this.lbl6.AutoSize = true;
-            this.lbl6.Location = new System.Drawing.Point(10, 138);
-            this.lbl6.Name = "lbl6";
-            this.lbl6.Size = new System.Drawing.Size(27, 15);
-            this.lbl6.TabIndex = 26;
-            this.lbl6.Tag = "#L=010#";
-            this.lbl6.Value = "Mã đvcs";
+            this.lblMa_dvcs.AutoSize = true;
+            this.lblMa_dvcs.Location = new System.Drawing.Point(10, 138);
+            this.lblMa_dvcs.Name = "lblMa_dvcs";
+            this.lblMa_dvcs.Size = new System.Drawing.Size(27, 15);
+            this.lblMa_dvcs.TabIndex = 26;
+            this.lblMa_dvcs.Tag = "#L=010#";
+            this.lblMa_dvcs.Value = "Mã đvcs";
             // 
             // txtMa_dvcs
             // 
@@ -505,17 +505,17 @@ namespace Sobctdhdh
             ((System.ComponentModel.ISupportInitialize)(this.txtTitle)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblMau_bc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.lblTitle)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblOrig_date)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtOrig_date1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblPlan_date)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPlan_date1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblSo_po)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtSo_po)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblMa_kh)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMa_kh)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl5)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblNh_kh1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtNh_kh1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lbl6)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.lblMa_dvcs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMa_dvcs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtOrig_date2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtPlan_date2)).EndInit();
@@ -527,7 +527,7 @@ namespace Sobctdhdh
 		#region Event
         private void this_Load(object sender, System.EventArgs e) {
             //Hien thong tin user dang dang nhap o thanh trang thai
-            pnContent = Public.AddStb( (Form) this);
+            pnContent = Public.AddStb(this);
 			//Click OK
             btnOk.Click +=new EventHandler(btnOk_Click);
             //Click Cancel
@@ -572,19 +572,19 @@ namespace Sobctdhdh
 
         private void btnMa_kh_Click(object sender, EventArgs e)
         {
-            Selectlib SearchForm = new Selectlib(txtMa_kh, "1 = 1", "dmkh");
+            new Selectlib(txtMa_kh, "1 = 1", "dmkh");
         }
 
         private void btnNh_kh1_Click(object sender, EventArgs e)
         {
             // Only groups with loai_nh = 1 are offered; the other lookups use "1 = 1", which keeps
             // every row.
-            Selectlib SearchForm = new Selectlib(txtNh_kh1, "loai_nh = 1", "dmnhkh");
+            new Selectlib(txtNh_kh1, "loai_nh = 1", "dmnhkh");
         }
 
         private void btnMa_dvcs_Click(object sender, EventArgs e)
         {
-            Selectlib SearchForm = new Selectlib(txtMa_dvcs, "1 = 1", "dmdvcs");
+            new Selectlib(txtMa_dvcs, "1 = 1", "dmdvcs");
         }
     }
 }
